@@ -33,7 +33,7 @@ public class btnNext : MonoBehaviour {
 						AppController.isTouchActive = true;
 						// Persistent gameplay music object must be removed before returning to the
 						// menu, or it keeps playing there.
-						GameObject findGamePlay = GameObject.Find("GamePlay");
+						GameObject findGamePlay = GameObject.Find("GamePlayM");
 						
 							if ( findGamePlay ){
 								// Cleared so GamePlaySound can start music again in the next
@@ -43,6 +43,7 @@ public class btnNext : MonoBehaviour {
 							}
 						
 						AppController.TotalTap=0;
+						AppController.itemsSelected=0;
 						
 						// Scene index 1 is the same scene Loading opens.
 						Application.LoadLevel(1);

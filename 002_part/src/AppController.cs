@@ -39,6 +39,15 @@ public class AppController: MonoBehaviour
 
     //For setting swipe or touch as controls
     public static bool isTouchActive;
+
+    //Taps counted toward the 14-tap limit
+    public static int TotalTap;
+
+    //Items found in this level
+    public static int itemsSelected;
+
+    //Set when Play opens a level from the menu
+    public static bool chartBoostMainMenu;
     public virtual void Main()
     {
     }
