@@ -43,18 +43,14 @@ namespace UnityEngine {
 			foreach ( MonoBehaviour b in Live() )
 				if ( b.started ) Call(b, "Update");
 
+			// Loading a scene removes every object not kept by DontDestroyOnLoad.
+			if ( Application.loading != null ) destroying.AddRange(GameObject.all.Where(g => !g.kept));
 			foreach ( Object o in destroying ) {
 				o.destroyed = true;
 				GameObject.all.Remove(o as GameObject);
 			}
 			destroying.Clear();
-			if ( Application.loading != null ) {
-				foreach ( GameObject g in GameObject.all.Where(g => !g.kept).ToList() ) {
-					g.destroyed = true;
-					GameObject.all.Remove(g);
-				}
-				Load(Application.loading.Value);
-			}
+			if ( Application.loading != null ) Load(Application.loading.Value);
 		}
 
 		static void Load ( int index ) {
