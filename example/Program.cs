@@ -24,11 +24,16 @@ public static class Game {
 
 	public static void Start () { Host.Start(Build); }
 
-	// A one-finger touch that begins on the object's collider and ends the next frame; an unknown or hidden name taps empty space.
-	public static void Tap ( string name ) {
+	// The middle of the object's collider; empty space for an unknown or hidden name.
+	public static Vector2 At ( string name ) {
 		GameObject g = GameObject.Find(name);
 		Collider2D c = g ? (Collider2D)g.GetComponent(typeof(Collider2D)) : null;
-		Vector2 p = c ? c.center : new Vector2(-1, -1);
+		return c ? c.center : new Vector2(-1, -1);
+	}
+
+	// A one-finger touch that begins on the object and ends the next frame.
+	public static void Tap ( string name ) {
+		Vector2 p = At(name);
 		Touch(p, TouchPhase.Began);
 		Touch(p, TouchPhase.Ended);
 	}
@@ -51,10 +56,15 @@ public static class Game {
 
 	public static string Screen () {
 		GameObject[] shown = GameObject.all.Where(g => g.activeInHierarchy).ToArray();
-		return "scene " + Application.loadedLevel + ": " + string.Join(", ", shown.Select(g => g.name
-			+ ( g.GetComponent(typeof(GUIText)) ? " \"" + ((GUIText)g.GetComponent(typeof(GUIText))).text + "\"" : "" )
-			+ ( g.GetComponent(typeof(SpriteRenderer)) ? " [" + ((SpriteRenderer)g.GetComponent(typeof(SpriteRenderer))).sprite.name + "]" : "" )))
+		return "scene " + Application.loadedLevel + ": " + string.Join(", ", shown.Select(Show))
 			+ " | playing: " + string.Join(", ", shown.Where(g => g.audio && g.audio.isPlaying).Select(g => g.name));
+	}
+
+	// The object's name, with its text and sprite where it has them.
+	static string Show ( GameObject g ) {
+		GUIText text = (GUIText)g.GetComponent(typeof(GUIText));
+		SpriteRenderer sprite = (SpriteRenderer)g.GetComponent(typeof(SpriteRenderer));
+		return g.name + ( text ? " \"" + text.text + "\"" : "" ) + ( sprite ? " [" + sprite.sprite.name + "]" : "" );
 	}
 
 	static T Add<T> ( GameObject g ) where T : Component { return (T)g.AddComponent(typeof(T)); }

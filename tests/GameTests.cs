@@ -23,8 +23,6 @@ public class GameTests {
 
 	static string SpriteOf ( string name ) { return ((SpriteRenderer)O(name).GetComponent(typeof(SpriteRenderer))).sprite.name; }
 
-	static Vector2 At ( string name ) { return ((Collider2D)O(name).GetComponent(typeof(Collider2D))).center; }
-
 	static void ToMenu () { Game.Wait(6.5f); }
 
 	static void ToLevel () { ToMenu(); Game.Tap("Play"); }
@@ -106,7 +104,7 @@ public class GameTests {
 	[Fact]
 	public void FindsWaitForTheAnimationAndTheSixthWins () {
 		ToLevel();
-		Vector2 at = At("Item1");
+		Vector2 at = Game.At("Item1");
 		Game.Touch(at, TouchPhase.Began);
 		Assert.True(Shown("Tick1") && Shown("Item1"));
 		Assert.Equal(1, AppController.itemsSelected);
@@ -187,7 +185,7 @@ public class GameTests {
 		Assert.Equal(0, AppController.TotalTap + AppController.itemsSelected);
 		Win();
 		GameObject music = O("GamePlayM");
-		Vector2 at = At("Menu");
+		Vector2 at = Game.At("Menu");
 		Game.Touch(at, TouchPhase.Began);
 		Assert.False(music);
 		Assert.Equal(1, Application.loadedLevel);
@@ -249,7 +247,7 @@ public class GameTests {
 	[Fact]
 	public void TwoFingerTouchPressesNothing () {
 		ToMenu();
-		Vector2 at = At("Play");
+		Vector2 at = Game.At("Play");
 		Input.touches = new[] { new Touch { position = at }, new Touch { position = at } };
 		Host.Step(Game.Frame);
 		Assert.Equal(1, Application.loadedLevel);
