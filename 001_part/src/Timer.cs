@@ -22,9 +22,9 @@ public class Timer : MonoBehaviour {
 		int second = (int)(timer % 60);
 		gText.text = "00 : "+second;
 
-		// Warning sound restarts every frame while fifteen seconds remain.
+		// Warning sound starts once fifteen seconds remain and is not restarted while it plays.
 		if ( second == 15 ){
-			if ( AppController.isMusic )
+			if ( AppController.isMusic && !audio.isPlaying )
 			audio.Play();
 		}
 

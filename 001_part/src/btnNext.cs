@@ -19,6 +19,8 @@ public class btnNext : MonoBehaviour {
 						// and finds.
 						AppController.TotalTap=0;
 						AppController.itemsSelected=0;
+						// Re-enables finds: the last find's animation would, but it ends with this scene.
+						AppController.isTouchActive = true;
 						    if ( AppController.isMusic )
 								gameObject.audio.Play();
 						Application.LoadLevel(lvlNumber);
