@@ -146,7 +146,7 @@ public static class Game {
 		c.Timer = timer;
 		c.Congrates = congrates;
 		foreach ( GameObject panel in new[] { congrates, gameOver } ) {
-			Add<a>(panel);
+			Add<PlaySoundOnAwake>(panel);
 			Add<AudioSource>(panel).clip = Clip(panel.name);
 		}
 		btnNext next = Add<btnNext>(Button("Next", congrates));

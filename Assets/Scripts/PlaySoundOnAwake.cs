@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 [System.Serializable]
-public class a : MonoBehaviour {
+public class PlaySoundOnAwake : MonoBehaviour {
 	
 	public void Awake(){
 		// Plays the attached clip once on load, only while music is on.
