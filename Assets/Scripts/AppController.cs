@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class AppController: MonoBehaviour
 {
-    public AppController()
-    {
-    }
     /// <summary>
     /// Static constructor runs once, before any static field is first read, so every flag starts
     /// true even if no AppController is ever placed in a scene.
@@ -48,7 +45,4 @@ public class AppController: MonoBehaviour
 
     //Set when Play opens a level from the menu
     public static bool chartBoostMainMenu;
-    public virtual void Main()
-    {
-    }
 }
